@@ -60,8 +60,8 @@ namespace VallaZo {
 
             for (cc_c1 = 0; (cc_c1 < 32); cc_c1++) {
                 cc_row1 = this.m_CalibPoint.NewRow();
-                cc_row1["pix"] = ((float)(Globs.g_Parms.TabCalib.CPunto_pix(cc_c1)));
-                cc_row1["mm"] = ((float)(Globs.g_Parms.TabCalib.CPunto_mm(cc_c1)));
+                cc_row1["pix"] = ((Globs.g_Parms.TabCalib.CPunto_pix(cc_c1)));
+                cc_row1["mm"] = ((Globs.g_Parms.TabCalib.CPunto_mm(cc_c1)));
                 this.m_CalibPoint.Rows.Add(cc_row1);
             }
         }
