@@ -448,10 +448,8 @@ namespace VallaZo
         // -------------------------------------------------------------------------------
         static public char[] StriToc(string _stringa, int _alen)
         {
-            // The length comes from the trimmed string, but the chars are copied from the
-            // untrimmed one, so leading spaces are still copied and push trailing characters past
-            // the limit.
-            int len = _stringa.Trim().Length;
+            _stringa = _stringa.Trim();
+            int len = _stringa.Length;
             if (len > _alen)
             {
                 len = _alen;
