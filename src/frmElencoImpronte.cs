@@ -510,7 +510,9 @@ namespace VallaZo
                     // Each image is read from the device again, so saving takes one full device
                     // read per impression.
                     bmp = LeggiImpronta(i + 1);
-                    bmp.Save(sFileNameBmp, System.Drawing.Imaging.ImageFormat.Bmp);
+                    fs = File.Create(sFileNameBmp);
+                    bmp.Save(fs, System.Drawing.Imaging.ImageFormat.Bmp);
+                    fs.Close();
                     bmp = null;
 
                     pbar_SaveToDisk.Value = i;
