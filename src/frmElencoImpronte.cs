@@ -189,7 +189,7 @@ namespace VallaZo
             // 27/1/2021 seleziono l'impronta dopo aver acquisito.. per filtratura con messa a fuoco automatica
             if (Globs.g_Ultima_Impronta_Selezionata > 0)
             {
-                if (Globs.g_Ultima_Impronta_Selezionata >= iNum)
+                if (Globs.g_Ultima_Impronta_Selezionata <= iNum)
                 {
                     this.lstElencoImpronte.SelectedIndex = Globs.g_Ultima_Impronta_Selezionata - 1;
                 }
