@@ -149,6 +149,7 @@ namespace VallaZo.Tests
         {
             frmMain m = new frmMain();
             Campo<Timer>(m, "tmrMain").Stop();
+            m.Show();
             return m;
         }
 
