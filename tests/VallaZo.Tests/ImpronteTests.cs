@@ -6,7 +6,7 @@ using Xunit;
 
 namespace VallaZo.Tests
 {
-    /// <summary>Impronte della SDCard: backup automatico, sfoglia, zoom, cancella (jobs 4, 13, 15).</summary>
+    /// <summary>Impronte della SDCard: backup automatico, sfoglia, zoom, stampa, cancella (jobs 4, 13, 14, 15).</summary>
     public class ImpronteTests : Banco
     {
         string SD(string nome)
@@ -122,6 +122,40 @@ namespace VallaZo.Tests
             Assert.True(File.Exists(Path.Combine(m_Backup, "001.BMP")));
             Assert.Empty(Directory.GetFiles(FileDurometro("SD")));
             Assert.False(elenco.Visible);
+        }
+
+        [Fact]
+        public void Stampa_le_impronte_selezionate()
+        {
+            Durometro(8);
+            frmMain main = NuovoMain();
+            Tick(main);
+            Invoca(main, "VistaImpronte", true);
+            frmElencoImpronte elenco = Campo<frmElencoImpronte>(main, "m_frmElencoImpronte");
+            ListBox lista = Campo<ListBox>(elenco, "lstElencoImpronte");
+            for (int i = 0; i < 8; i++)
+                lista.SetSelected(i, true);
+            using (Dialoghi d = new Dialoghi("OK"))
+            {
+                Clicca(elenco, "btnStampa");
+                Assert.Equal(new[] { "Selezionare al massimo 7 impronte da stampare" }, d.Messaggi);
+            }
+
+            lista.ClearSelected();
+            lista.SetSelected(1, true);
+            lista.SetSelected(4, true);
+            // dove scrive la stampante PDF di CUPS (cups-pdf.conf: Out ${HOME}/PDF)
+            string cartella = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "PDF");
+            Directory.CreateDirectory(cartella);
+            string[] prima = Directory.GetFiles(cartella);
+            using (Dialoghi d = new Dialoghi("OK"))
+            {
+                Clicca(elenco, "btnStampa");
+                Assert.Equal(new[] { "Print" }, d.Messaggi);
+            }
+            for (int i = 0; i < 300 && Directory.GetFiles(cartella).Length == prima.Length; i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Single(Directory.GetFiles(cartella).Except(prima));
         }
 
         [Fact]
