@@ -160,11 +160,18 @@ namespace VallaZo.Tests
             Campo<Timer>(m, "tmrMain").Stop();
         }
 
-        /// <summary>Primo giro: connessione e parametri; secondo: firmware e backup.</summary>
-        protected static frmMain Collegato()
+        /// <summary>Primo giro del timer: connessione e parametri.</summary>
+        protected static frmMain Connesso()
         {
             frmMain m = NuovoMain();
             Tick(m);
+            return m;
+        }
+
+        /// <summary>Secondo giro: firmware e backup.</summary>
+        protected static frmMain Collegato()
+        {
+            frmMain m = Connesso();
             Tick(m);
             return m;
         }

@@ -12,8 +12,7 @@ namespace VallaZo.Tests
         public void Firmware_non_compatibile_avvisa_e_chiude()
         {
             Durometro(0, "1000001 4 7");
-            frmMain main = NuovoMain();
-            Tick(main);
+            frmMain main = Connesso();
             using (Dialoghi d = new Dialoghi("OK"))
             {
                 Tick(main);
@@ -39,8 +38,7 @@ namespace VallaZo.Tests
         public void Setta_orario_manda_l_ora_del_PC()
         {
             Durometro();
-            frmMain main = NuovoMain();
-            Tick(main);
+            frmMain main = Connesso();
             DateTime prima = DateTime.Now;
             using (Dialoghi d = new Dialoghi("OK"))
             {
@@ -55,8 +53,7 @@ namespace VallaZo.Tests
         [Fact]
         public void Setta_orario_senza_durometro()
         {
-            frmMain main = NuovoMain();
-            Tick(main);
+            frmMain main = Connesso();
             using (Dialoghi d = new Dialoghi("OK"))
             {
                 Assert.False((bool)Invoca(main, "SettaOrario"));
@@ -68,8 +65,7 @@ namespace VallaZo.Tests
         public void Numero_di_serie_impostato_e_mostrato_dalle_info()
         {
             Durometro();
-            frmMain main = NuovoMain();
-            Tick(main);
+            frmMain main = Connesso();
             using (Dialoghi d = new Dialoghi("7654321|OK", "OK", "OK"))
             {
                 Assert.True((bool)Invoca(main, "ImpostaSerialNumber"));
@@ -83,8 +79,7 @@ namespace VallaZo.Tests
         public void Numero_di_serie_non_valido_o_annullato()
         {
             Durometro();
-            frmMain main = NuovoMain();
-            Tick(main);
+            frmMain main = Connesso();
             using (Dialoghi d = new Dialoghi("12ab|OK", "OK", "Annulla"))
             {
                 Assert.False((bool)Invoca(main, "ImpostaSerialNumber"));

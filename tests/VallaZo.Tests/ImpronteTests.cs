@@ -46,8 +46,7 @@ namespace VallaZo.Tests
         public void Sfoglia_impronte_elenco_anteprima_dati_e_zoom()
         {
             Durometro(2);
-            frmMain main = NuovoMain();
-            Tick(main);
+            frmMain main = Connesso();
             Assert.True((bool)Invoca(main, "VistaImpronte", true));
 
             frmElencoImpronte elenco = Campo<frmElencoImpronte>(main, "m_frmElencoImpronte");
@@ -79,8 +78,7 @@ namespace VallaZo.Tests
         public void Sfoglia_impronte_senza_impronte_o_senza_SDCard()
         {
             Durometro(0);
-            frmMain main = NuovoMain();
-            Tick(main);
+            frmMain main = Connesso();
             Assert.False((bool)Invoca(main, "VistaImpronte", true));
             Assert.Equal("Nessuna impronta memorizzata", Campo<Label>(main, "lblMessaggiMain").Text);
 
@@ -94,8 +92,7 @@ namespace VallaZo.Tests
         public void Sfoglia_impronte_riseleziona_l_ultima_se_c_e_ancora()
         {
             Durometro(2);
-            frmMain main = NuovoMain();
-            Tick(main);
+            frmMain main = Connesso();
             Invoca(main, "VistaImpronte", true);
             ListBox lista = Campo<ListBox>(Campo<frmElencoImpronte>(main, "m_frmElencoImpronte"), "lstElencoImpronte");
             lista.SelectedIndex = 0;
@@ -112,8 +109,7 @@ namespace VallaZo.Tests
         public void Salva_su_disco_salva_cancella_e_chiude_l_elenco()
         {
             Durometro(1);
-            frmMain main = NuovoMain();
-            Tick(main);
+            frmMain main = Connesso();
             Invoca(main, "VistaImpronte", true);
             frmElencoImpronte elenco = Campo<frmElencoImpronte>(main, "m_frmElencoImpronte");
 
@@ -128,8 +124,7 @@ namespace VallaZo.Tests
         public void Stampa_le_impronte_selezionate()
         {
             Durometro(8);
-            frmMain main = NuovoMain();
-            Tick(main);
+            frmMain main = Connesso();
             Invoca(main, "VistaImpronte", true);
             frmElencoImpronte elenco = Campo<frmElencoImpronte>(main, "m_frmElencoImpronte");
             ListBox lista = Campo<ListBox>(elenco, "lstElencoImpronte");
@@ -162,8 +157,7 @@ namespace VallaZo.Tests
         public void Cancella_SDCard_chiede_conferma()
         {
             Durometro(2);
-            frmMain main = NuovoMain();
-            Tick(main);
+            frmMain main = Connesso();
             using (Dialoghi d = new Dialoghi("No"))
             {
                 Assert.False((bool)Invoca(main, "CancellaTuttaSDCard"));

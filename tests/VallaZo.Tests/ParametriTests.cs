@@ -20,8 +20,7 @@ namespace VallaZo.Tests
         {
             Durometro();
             ScriviParametriNelDurometro(ParametriValidi());
-            m_Main = NuovoMain();
-            Tick(m_Main);
+            m_Main = Connesso();
             m_Generali = Campo<frmParametriGenerali>(m_Main, "m_frmParametriGenerali");
             m_Dati = Campo<DiDataSet>(m_Main, "m_DiDataSet");
         }
@@ -268,8 +267,7 @@ namespace VallaZo.Tests
             InfoFWSerialCB info = new InfoFWSerialCB();
             Assert.False(CppCom.GetInfoFWSerialCB(ref info));
 
-            m_Main = NuovoMain();
-            Tick(m_Main);
+            m_Main = Connesso();
             m_Generali = Campo<frmParametriGenerali>(m_Main, "m_frmParametriGenerali");
             Assert.Equal(16, m_Generali.LeggiCmosGain8());
             byte[] scritti = FileParametri;
