@@ -77,7 +77,7 @@ namespace VallaZo
             picImpronta.Width = this.ClientSize.Width;
             picImpronta.Height = this.ClientSize.Height;
 
-            Closing += new CancelEventHandler(frmContenitoreImpronta_Closing);
+            FormClosing += new FormClosingEventHandler(frmContenitoreImpronta_Closing);
         }
 
         public bool SettaCaptionImmagine(String a_caption, Bitmap a_Bitmap)
@@ -92,11 +92,11 @@ namespace VallaZo
             return true;
         }
 
-        void frmContenitoreImpronta_Closing(Object sender, System.ComponentModel.CancelEventArgs e)
+        void frmContenitoreImpronta_Closing(Object sender, FormClosingEventArgs e)
         {
-            // The form is hidden instead of closed so that it can be reused with a new image
-            // through SettaCaptionImmagine.
-            e.Cancel = true;
+            // A close by the user hides the form instead, so that it can be reused with a new
+            // image through SettaCaptionImmagine; an application exit or shutdown closes it.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             this.Hide();
         }
     }

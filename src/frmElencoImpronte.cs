@@ -28,7 +28,7 @@ namespace VallaZo
             // One zoom window is created up front and kept for the life of this form.
             p_frmContenitoreImpronta = new frmContenitoreImpronta();
 
-            this.Closing += new System.ComponentModel.CancelEventHandler(frmElencoImpronte_Closing);
+            this.FormClosing += new FormClosingEventHandler(frmElencoImpronte_Closing);
             AdeguaSizeControlli();
         }
 
@@ -578,11 +578,11 @@ namespace VallaZo
             picThumb.Image = null;
         }
 
-        private void frmElencoImpronte_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void frmElencoImpronte_Closing(object sender, FormClosingEventArgs e)
         {
-            // Closing is cancelled and the form only hides, so the same instance, with its list
-            // and zoom window, is kept for the next showing.
-            e.Cancel = true;
+            // A close by the user is cancelled and the form only hides, so the same instance,
+            // with its list and zoom window, is kept for the next showing.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             this.Hide();
         }
     }

@@ -20,7 +20,7 @@ namespace VallaZo {
         {
             // Closing is hooked here rather than in InitializeComponent, so the designer can
             // regenerate that method without losing the hide-instead-of-close behaviour.
-            this.Closing += new System.ComponentModel.CancelEventHandler(frmHelp_Closing);
+            this.FormClosing += new FormClosingEventHandler(frmHelp_Closing);
             // The label is sized once at construction, because Resize only fires on later size
             // changes.
             AdattaLabel();
@@ -104,10 +104,10 @@ namespace VallaZo {
 	    }  //   funzione AdattaLabel
 
         #region System generated
-        private void frmHelp_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
-            // Cancelling the close and hiding instead keeps the single form instance alive, so
-            // Globs.g_FrmHelp can be shown again without being recreated.
-            e.Cancel = true;
+        private void frmHelp_Closing(object sender, FormClosingEventArgs e) {
+            // Cancelling the user's close and hiding instead keeps the single form instance alive,
+            // so Globs.g_FrmHelp can be shown again without being recreated.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             this.Hide();
         }
 	    // metodo frmHelp_Closing

@@ -44,7 +44,7 @@ namespace VallaZo
             // The handlers are attached before the initial values are written, so each of the
             // assignments below also raises DatiCambiati. The main form is notified during
             // construction.
-            Closing += new System.ComponentModel.CancelEventHandler(frmParametriGenerali_Closing);
+            FormClosing += new FormClosingEventHandler(frmParametriGenerali_Closing);
 
             txt_mmSfera.TextChanged += new EventHandler(DatiCambiati);
             txt_kgCarico.TextChanged += new EventHandler(DatiCambiati);
@@ -348,11 +348,11 @@ namespace VallaZo
             return true;
         }
 
-        void frmParametriGenerali_Closing(Object sender, System.ComponentModel.CancelEventArgs e)
+        void frmParametriGenerali_Closing(Object sender, FormClosingEventArgs e)
         {
-            // Closing is cancelled and the form is only hidden. The same instance and its typed
-            // values survive and can be shown again.
-            e.Cancel = true;
+            // A close by the user is cancelled and the form is only hidden. The same instance and
+            // its typed values survive and can be shown again.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             this.Hide();
         }
 

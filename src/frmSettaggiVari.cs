@@ -28,7 +28,7 @@ namespace VallaZo
         }
         private void Inizializza()
         {
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.frmSettaggiVari_Closing);
+            this.FormClosing += new FormClosingEventHandler(this.frmSettaggiVari_Closing);
             this.Text = Globs.g_LocRM.GetString("str_135");
             lbl_CartellaBackup.Text = Globs.g_LocRM.GetString("str_136");
             btn_CambiaCartellaBackup.Text = Globs.g_LocRM.GetString("str_137");
@@ -109,11 +109,12 @@ namespace VallaZo
             txt_CartellaBackup.Text = Globs.g_BackupFolder;
         }
         /// <summary>
-        /// Only hides the form, so the folder settings persist while the application runs.
+        /// A close by the user only hides the form, so the folder settings persist while the
+        /// application runs.
         /// </summary>
-        private void frmSettaggiVari_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void frmSettaggiVari_Closing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             this.Hide();
         }
         protected override void Dispose(bool disposing)

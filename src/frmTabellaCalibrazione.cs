@@ -4,8 +4,9 @@ using System.Windows.Forms;
 namespace VallaZo
 {
     /// <summary>
-    /// Editor window for the CalibPoint table, which maps pixels to millimetres. Closing only hides
-    /// the form, so the same instance and its event subscriptions last as long as the application.
+    /// Editor window for the CalibPoint table, which maps pixels to millimetres. Closing by the user
+    /// only hides the form, so the same instance and its event subscriptions last as long as the
+    /// application.
     /// </summary>
     public class frmTabellaCalibrazione : Form
     {
@@ -27,7 +28,7 @@ namespace VallaZo
         }
         private void Inizializza()
         {
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.frmTabellaCalibrazione_Closing);
+            this.FormClosing += new FormClosingEventHandler(this.frmTabellaCalibrazione_Closing);
             m_DataGrid = new DataGrid();
             this.ClientSize = new System.Drawing.Size(270, 650);
             m_DataGrid.Location = new System.Drawing.Point(0, 0);
@@ -146,12 +147,12 @@ namespace VallaZo
             m_DataGrid.SetDataBinding(m_DiDataSet, "CalibPoint");
         }
         /// <summary>
-        /// Cancelling the close keeps the form and its bindings alive for reuse. Dispose is then
-        /// reached only when the owner disposes the form.
+        /// Cancelling the user's close keeps the form and its bindings alive for reuse. Dispose is
+        /// then reached when the owner disposes the form or the application exits.
         /// </summary>
-        private void frmTabellaCalibrazione_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void frmTabellaCalibrazione_Closing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             this.Hide();
         }
         /// <summary>

@@ -30,7 +30,7 @@ namespace VallaZo
         }
         private void Inizializza()
         {
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.frmTabelleConversione_Closing);
+            this.FormClosing += new FormClosingEventHandler(this.frmTabelleConversione_Closing);
             // Assigned here because InitializeComponent never creates the container, which leaves
             // Dispose with nothing to clean up otherwise.
             this.components = new System.ComponentModel.Container();
@@ -201,9 +201,9 @@ namespace VallaZo
     /// <summary>
     /// Hide instead of close, so the form can be shown again with its state intact.
     /// </summary>
-    private void frmTabelleConversione_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+    private void frmTabelleConversione_Closing(object sender, FormClosingEventArgs e)
     {
-        e.Cancel = true;
+        e.Cancel = e.CloseReason == CloseReason.UserClosing;
         this.Hide();
     }
     /// <summary>

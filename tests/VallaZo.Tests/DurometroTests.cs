@@ -11,14 +11,25 @@ namespace VallaZo.Tests
         [Fact]
         public void Firmware_non_compatibile_avvisa_e_chiude()
         {
-            Durometro(0, "1000001 4 7");
+            Durometro(1, "1000001 4 7");
             frmMain main = Connesso();
+            // l'utente ha guardato l'impronta con lo Zoom, chiuso le finestre e cancellato la SDCard
+            Invoca(main, "VistaImpronte", true);
+            frmElencoImpronte elenco = Campo<frmElencoImpronte>(main, "m_frmElencoImpronte");
+            Campo<System.Windows.Forms.ListBox>(elenco, "lstElencoImpronte").SelectedIndex = 0;
+            Clicca(elenco, "btnZoom");
+            elenco.p_frmContenitoreImpronta.Close();
+            elenco.Close();
+            Assert.False(elenco.p_frmContenitoreImpronta.IsDisposed);
+            using (new Dialoghi("Yes"))
+                Invoca(main, "CancellaTuttaSDCard");
             using (Dialoghi d = new Dialoghi("OK"))
             {
                 Tick(main);
                 Assert.Equal("4.07: Versione FW non compatibile con questa base software - prego aggiornare", d.Messaggi.First());
             }
             Assert.True(main.IsDisposed);
+            Assert.True(elenco.p_frmContenitoreImpronta.IsDisposed);
             System.Windows.Forms.Application.DoEvents(); // consuma il WM_QUIT di Application.Exit
         }
 
