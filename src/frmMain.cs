@@ -847,7 +847,8 @@ namespace VallaZo
       /// <summary>
       /// np is the number of records and ls the size of one record, so the index read is np*ls
       /// bytes. For example, 10 records of 64 bytes read 640 bytes. With a_ConMessaggi false,
-      /// failures set no message; the timer uses that mode.
+      /// failures set no message and the list is filled without showing its window; the timer
+      /// uses that mode.
       /// </summary>
       private bool VistaImpronte(bool a_ConMessaggi)
       {
@@ -920,9 +921,12 @@ namespace VallaZo
          {
             m_frmElencoImpronte = new frmElencoImpronte();
          }
-         m_frmElencoImpronte.Show();
-         m_frmElencoImpronte.WindowState = FormWindowState.Normal;
-         m_frmElencoImpronte.BringToFront();
+         if (a_ConMessaggi)
+         {
+            m_frmElencoImpronte.Show();
+            m_frmElencoImpronte.WindowState = FormWindowState.Normal;
+            m_frmElencoImpronte.BringToFront();
+         }
          m_frmElencoImpronte.PopolaListaElencoImpronte();
 
          return esito;

@@ -24,8 +24,18 @@ namespace VallaZo.Tests
         public void Backup_automatico_salva_txt_e_bmp_poi_cancella_la_SDCard()
         {
             Durometro(2);
-            frmMain main = Collegato();
+            File.Delete(SD("001.BMP"));
+            frmMain main = Connesso();
+            using (Dialoghi d = new Dialoghi("OK", "OK"))
+            {
+                Tick(main);
+                Assert.Equal(new[] { "Impossibile leggere l'impronta dal Durometro", "SaveToDisk()" }, d.Messaggi);
+            }
+            Assert.False(Campo<frmElencoImpronte>(main, "m_frmElencoImpronte").Visible);
+            Assert.True(File.Exists(SD("INDEX.BIN")));
 
+            File.WriteAllBytes(SD("001.BMP"), Bitmap(1));
+            Tick(main);
             Assert.Equal("Backup: 2 impronte salvate su disco, SDCard cancellata", Campo<Label>(main, "lblMessaggiMain").Text);
             Assert.Empty(Directory.GetFiles(FileDurometro("SD")));
             for (int n = 1; n <= 2; n++)
