@@ -1061,8 +1061,8 @@ namespace VallaZo
       /// <summary>
       /// Polled every 500 ms. While a device is attached, the first tick after a disconnect waits
       /// one second, connects and loads parameters; later ticks check the firmware major version
-      /// once, then save any stored records to disk. With no device, every tick clears state and
-      /// toggles the status label, which makes it blink.
+      /// once per connection, then save any stored records to disk. With no device, every tick
+      /// clears state and toggles the status label, which makes it blink.
       /// </summary>
       private void tmrMain_Tick(object sender, System.EventArgs e)
       {
@@ -1101,8 +1101,8 @@ namespace VallaZo
 
                   InfoFWSerialCB l_info;
                   // m_test_FW_done is set only after a successful read, so a failed read is
-                  // retried on every tick. It is never reset on disconnect, so a device plugged in
-                  // later is not checked again.
+                  // retried on every tick. It is reset on disconnect, so a device plugged in
+                  // later is checked again.
                   if (m_test_FW_done == false)
                   {
                      l_info = new InfoFWSerialCB();
@@ -1146,6 +1146,7 @@ namespace VallaZo
 
                Globs.g_USB_Connected = false;
                m_sconnessione = true;
+               m_test_FW_done = false;
                tssLabel.Text = Globs.g_LocRM.GetString("str_024");
                lblMessaggiMain.Text = "";
 
@@ -1174,6 +1175,7 @@ namespace VallaZo
          {
 
             tssLabel.Text = Globs.g_LocRM.GetString("str_125");/*"<<<Errore USB rilevato>>>"*/
+            tmrMain.Start();
 
          }//catch
 
