@@ -321,8 +321,9 @@ namespace VallaZo
                 if (lstElencoImpronte.GetSelected(i) == true)
                 {
                     // j counts only selected items, so strips are packed without gaps whatever
-                    // list positions were chosen.
+                    // list positions were chosen. An impression that cannot be read is left out.
                     ImmagineSingolaImpronta = LeggiImpronta(i + 1);
+                    if (ImmagineSingolaImpronta == null) continue;
                     AggiungiImprontaReport(ImmagineUnoOttoPiuDati(ImmagineSingolaImpronta, i + 1), j);
                     j++;
                 }
@@ -387,7 +388,12 @@ namespace VallaZo
             m_Graphics.DrawString(ri.Dati5, drawFont, myBrushBlk, new Point(sx, 4 * pas + ddy));
             m_Graphics.DrawString(ri.Dati6, drawFont, myBrushBlk, new Point(sx, 5 * pas + ddy));
             m_Graphics.DrawString("Img" + a_Impronta.ToString("000") + " : " + ri.Dati7, drawFontBoldSmall, myBrushBlk, new Point(sx, 6 * pas + ddy));
+            m_Graphics.Dispose();
             m_Graphics = null;
+            myBrushBlk.Dispose();
+            myBrushWhitw.Dispose();
+            drawFontBoldSmall.Dispose();
+            drawFont.Dispose();
             return bm_1x8;
         }
 
@@ -490,7 +496,7 @@ namespace VallaZo
                 numimp = Globs.g_InfoIndiceImpronte.NumImpronte;
                 pbar_SaveToDisk.Minimum = 0;
                 // The last loop pass sets Value to numimp - 1, which equals Maximum.
-                pbar_SaveToDisk.Maximum = numimp - 1;
+                pbar_SaveToDisk.Maximum = Math.Max(numimp - 1, 0);
                 pbar_SaveToDisk.Visible = true;
 
                 for (i = 0; i < numimp; i++)

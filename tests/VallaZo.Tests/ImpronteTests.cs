@@ -161,6 +161,15 @@ namespace VallaZo.Tests
             for (int i = 0; i < 300 && Directory.GetFiles(cartella).Length == prima.Length; i++)
                 System.Threading.Thread.Sleep(100);
             Assert.Single(Directory.GetFiles(cartella).Except(prima));
+
+            File.Delete(SD("005.BMP"));
+            using (Dialoghi d = new Dialoghi("OK", "Cancel"))
+            {
+                Clicca(elenco, "btnStampa");
+                Assert.Equal(new[] { "Impossibile leggere l'impronta dal Durometro", "Print" }, d.Messaggi);
+            }
+            Assert.True(Campo<Button>(elenco, "btnStampa").Enabled);
+            Assert.Equal(Cursors.Default, elenco.Cursor);
         }
 
         [Fact]
