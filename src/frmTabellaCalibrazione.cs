@@ -67,16 +67,24 @@ namespace VallaZo
             // later row must also be empty, so the filled rows form a prefix of the table.
             bool entratoIn0 = false; // Variabile di stato che serve per andare all'indietro di un giro (i controlli di questa funzione si basano sulla chiusura o meno della tabella. Se la tabella non è chiusa però lo stesso devo far ricontrollare l'ultima riga
             bool ret = true;
-            // Exactly 32 rows are read through the DefaultView. Fewer rows throw an index
-            // exception, and a sort or filter on the view changes which rows are checked.
+            // Exactly 32 rows are read through the DefaultView, so a row added or deleted in the
+            // grid is refused. A sort or filter on the view changes which rows are checked.
+            if (m_dv_clp.Count != 32)
+            {
+                MessageBox.Show(Globs.g_LocRM.GetString("str_073") + ": " + Globs.g_LocRM.GetString("str_144"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
             for (int i = 0; i < 32; i++)
             {
                 s1 = m_dv_clp[i]["pix"].ToString();
                 s2 = m_dv_clp[i]["mm"].ToString();
-                // Double.Parse uses the current culture and throws on an empty string or DBNull,
-                // which ToString turns into "". Every cell must therefore hold a number.
-                v1 = Double.Parse(s1);
-                v2 = Double.Parse(s2);
+                // TryParse uses the current culture and fails on an empty string or DBNull, which
+                // ToString turns into "". Every cell must therefore hold a number.
+                if (!Double.TryParse(s1, out v1) || !Double.TryParse(s2, out v2))
+                {
+                    MessageBox.Show(Globs.g_LocRM.GetString("str_075") + " " + (i + 1).ToString() + ":  " + Globs.g_LocRM.GetString("str_054"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
                 // A row with only one of pix and mm set to zero is half-filled. It is reported
                 // with its 1-based row number, for example "5" for index 4.
                 if (v1 == 0 && v2 != 0 || v1 != 0 && v2 == 0)

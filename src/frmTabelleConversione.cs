@@ -64,7 +64,7 @@ namespace VallaZo
 
 		/// <summary>
 		/// Applies the same closed-prefix rule as the calibration table to each of the 10 blocks of
-		/// 64 points. ConvertPoint must therefore supply at least 640 rows in view order.
+		/// 64 points. ConvertTab must therefore supply 10 rows and ConvertPoint 640 in view order.
 		/// </summary>
 		public bool AreTabelleConversioneValide()
 		{
@@ -75,6 +75,11 @@ namespace VallaZo
             bool entratoIn0 = false;    // Variabile di stato che serve per andare all'indietro di un giro (i controlli di questa funzione si basano sulla chiusura o meno della tabella. 
                                         // Se la tabella non è chiusa però lo stesso devo far ricontrollare l'ultima riga
             bool ret=true;
+            if (m_dv_cvt.Count != 10 || m_dv_cvp.Count != 640)
+            {
+                MessageBox.Show(Globs.g_LocRM.GetString("str_079") + ": " + Globs.g_LocRM.GetString("str_144"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
 			for(int k=0; k<10; k++)
 			{
                 // Resetting for each block lets an empty tail in table k be followed by filled
@@ -85,8 +90,11 @@ namespace VallaZo
                     // Block k starts at row k*64, so point i=3 of table k=2 is view row 131.
                     s1 = m_dv_cvp[k * 64 + i]["mm_hb"].ToString();
                     s2 = m_dv_cvp[k * 64 + i]["outVal"].ToString();
-                    v1 = Double.Parse(s1);
-                    v2 = Double.Parse(s2);
+                    if (!Double.TryParse(s1, out v1) || !Double.TryParse(s2, out v2))
+                    {
+                        MessageBox.Show(Globs.g_LocRM.GetString("str_080") + " " + k.ToString() + ", " + Globs.g_LocRM.GetString("str_081") + " " + (i + 1).ToString() + ":  " + Globs.g_LocRM.GetString("str_054"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return false;
+                    }
                     if (v1 == 0 && v2 != 0 || v1 != 0 && v2 == 0)
                     {
                         // The table index k is shown 0-based while the row number is shown

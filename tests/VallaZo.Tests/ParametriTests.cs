@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -178,7 +179,7 @@ namespace VallaZo.Tests
             m_Dati = new DiDataSet();
             m_Dati.Popola_DataSetVuoto();
             frmTabellaCalibrazione f = new frmTabellaCalibrazione(m_Dati, null);
-            using (Dialoghi d = new Dialoghi("OK", "OK"))
+            using (Dialoghi d = new Dialoghi("OK", "OK", "OK", "OK"))
             {
                 Riga("CalibPoint", 0).ItemArray = new object[] { 1f, 100f };
                 Riga("CalibPoint", 1).ItemArray = new object[] { 2f, 200f };
@@ -190,8 +191,16 @@ namespace VallaZo.Tests
                 Riga("CalibPoint", 1)["pix"] = 0f;
                 Riga("CalibPoint", 5).ItemArray = new object[] { 5f, 500f };
                 Assert.False(f.AreTabellaCalibrazioneValida());
+
+                // una cella svuotata nella griglia, poi una riga cancellata
+                Riga("CalibPoint", 5).ItemArray = new object[] { DBNull.Value, 0f };
+                Assert.False(f.AreTabellaCalibrazioneValida());
+                Riga("CalibPoint", 5).Delete();
+                Assert.False(f.AreTabellaCalibrazioneValida());
                 Assert.Equal(new[] { "Riga 2:  compilata a metà (i due valori vanno entrambi a zero o entrambi diversi da zero)",
-                                     "Tabella di calibrazione: righe compilate dopo una riga vuota" }, d.Messaggi);
+                                     "Tabella di calibrazione: righe compilate dopo una riga vuota",
+                                     "Riga 6:  Inserire un valore numerico",
+                                     "Tabella di calibrazione: numero di righe errato, non aggiungere né cancellare righe" }, d.Messaggi);
             }
         }
 
@@ -201,7 +210,7 @@ namespace VallaZo.Tests
             m_Dati = new DiDataSet();
             m_Dati.Popola_DataSetVuoto();
             frmTabelleConversione f = new frmTabelleConversione(m_Dati, null);
-            using (Dialoghi d = new Dialoghi("OK", "OK"))
+            using (Dialoghi d = new Dialoghi("OK", "OK", "OK", "OK"))
             {
                 Riga("ConvertPoint", 0).ItemArray = new object[] { 0, 100f, 20f };
                 Riga("ConvertPoint", 64).ItemArray = new object[] { 1, 100f, 20f };
@@ -213,8 +222,15 @@ namespace VallaZo.Tests
                 Riga("ConvertPoint", 3 * 64 + 1)["outVal"] = 0f;
                 Riga("ConvertPoint", 64 + 2).ItemArray = new object[] { 1, 300f, 40f };
                 Assert.False(f.AreTabelleConversioneValide());
+
+                Riga("ConvertPoint", 64 + 2)["mm_hb"] = DBNull.Value;
+                Assert.False(f.AreTabelleConversioneValide());
+                Riga("ConvertTab", 9).Delete();
+                Assert.False(f.AreTabelleConversioneValide());
                 Assert.Equal(new[] { "Tabella conversione 3, riga 2:  compilata a metà (i due valori vanno entrambi a zero o entrambi diversi da zero)",
-                                     "Tabella conversione 1: righe compilate dopo una riga vuota" }, d.Messaggi);
+                                     "Tabella conversione 1: righe compilate dopo una riga vuota",
+                                     "Tabella conversione 1, riga 3:  Inserire un valore numerico",
+                                     "Tabelle di conversione: numero di righe errato, non aggiungere né cancellare righe" }, d.Messaggi);
             }
         }
 
