@@ -473,12 +473,14 @@ namespace VallaZo
 
         static public bool IsStringaIntero(string a_Stringa)
         {
-            // IsNumeric accepts forms such as currency or thousands separators; Double.Parse below
-            // uses the current culture and may reject some of them with an exception.
+            // IsNumeric accepts forms such as currency or a trailing minus; TryParse below uses
+            // the current culture, as the callers' Double.Parse does, and refuses those forms.
             if (!Microsoft.VisualBasic.Information.IsNumeric(a_Stringa))
                 return false;
 
-            Double l_conv = Double.Parse(a_Stringa);
+            Double l_conv;
+            if (!Double.TryParse(a_Stringa, out l_conv))
+                return false;
 
             // An integer is a value with no fractional part. For example, "3.0" gives true and
             // "3.5" gives false.

@@ -211,15 +211,16 @@ namespace VallaZo
         /// </summary>
         public bool AreParametriGeneraliValidi()
         {
+            float l_valore;
             // Parametri veloci
-            if (!(Microsoft.VisualBasic.Information.IsNumeric(txt_mmSfera.Text.Trim())))
+            if (!(Microsoft.VisualBasic.Information.IsNumeric(txt_mmSfera.Text.Trim())) || !Single.TryParse(txt_mmSfera.Text.Trim(), out l_valore))
             {
                 MessageBox.Show(Globs.g_LocRM.GetString("str_053") + '\n' + txt_mmSfera.Text + '\n' + Globs.g_LocRM.GetString("str_054"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
-            // The load is only checked for being numeric, with no range. LeggiKgCarico later
-            // converts it to a short.
-            if (!(Microsoft.VisualBasic.Information.IsNumeric(txt_kgCarico.Text.Trim())))
+            // The load is checked for being numeric and for fitting the short that LeggiKgCarico
+            // later converts it to.
+            if (!(Microsoft.VisualBasic.Information.IsNumeric(txt_kgCarico.Text.Trim())) || !Single.TryParse(txt_kgCarico.Text.Trim(), out l_valore) || Math.Abs(l_valore) > Int16.MaxValue)
             {
                 MessageBox.Show(Globs.g_LocRM.GetString("str_059") + '\n' + txt_kgCarico.Text + '\n' + Globs.g_LocRM.GetString("str_054"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
@@ -286,7 +287,7 @@ namespace VallaZo
                 return false;
             }
 
-            if (!(Microsoft.VisualBasic.Information.IsNumeric(txt_qualityThre.Text.Trim())))
+            if (!(Microsoft.VisualBasic.Information.IsNumeric(txt_qualityThre.Text.Trim())) || !Single.TryParse(txt_qualityThre.Text.Trim(), out l_valore))
             {
                 MessageBox.Show(Globs.g_LocRM.GetString("str_063") + '\n' + txt_qualityThre.Text + '\n' + Globs.g_LocRM.GetString("str_054"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
@@ -510,7 +511,7 @@ namespace VallaZo
             // 
             // lbl_dMin12pixUnits
             // 
-            this.lbl_dMin12pixUnits.AccessibleRole = System.Windows.Forms.AccessibleRole.TitleBar;
+            this.lbl_dMin12pixUnits.AccessibleRole = System.Windows.Forms.AccessibleRole.Default;
             this.lbl_dMin12pixUnits.AutoSize = true;
             this.lbl_dMin12pixUnits.Location = new System.Drawing.Point(28, 208);
             this.lbl_dMin12pixUnits.Name = "lbl_dMin12pixUnits";
