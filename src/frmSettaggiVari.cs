@@ -69,6 +69,7 @@ namespace VallaZo
                 Globs.g_BackupFolder = cartella;
                 Globs.ScriviRiga(cfgfname, cartella);
             }
+            dlg.Dispose();
         }
         /// <summary>
         /// Sets Globs.g_BackupFolder at start-up. It creates the file with the default path if the
