@@ -85,6 +85,11 @@ namespace VallaZo
                 // Resetting for each block lets an empty tail in table k be followed by filled
                 // rows in table k+1.
                 entratoIn0=false;
+                if (m_dv_cvt[k]["tipo"] == DBNull.Value)
+                {
+                    MessageBox.Show(Globs.g_LocRM.GetString("str_080") + " " + k.ToString() + ", " + Globs.g_LocRM.GetString("str_108") + ":  " + Globs.g_LocRM.GetString("str_054"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
                 for (int i = 0; i < 64; i++)
                 {
                     // Block k starts at row k*64, so point i=3 of table k=2 is view row 131.

@@ -210,7 +210,7 @@ namespace VallaZo.Tests
             m_Dati = new DiDataSet();
             m_Dati.Popola_DataSetVuoto();
             frmTabelleConversione f = new frmTabelleConversione(m_Dati, null);
-            using (Dialoghi d = new Dialoghi("OK", "OK", "OK", "OK"))
+            using (Dialoghi d = new Dialoghi("OK", "OK", "OK", "OK", "OK"))
             {
                 Riga("ConvertPoint", 0).ItemArray = new object[] { 0, 100f, 20f };
                 Riga("ConvertPoint", 64).ItemArray = new object[] { 1, 100f, 20f };
@@ -225,11 +225,14 @@ namespace VallaZo.Tests
 
                 Riga("ConvertPoint", 64 + 2)["mm_hb"] = DBNull.Value;
                 Assert.False(f.AreTabelleConversioneValide());
+                Riga("ConvertTab", 0)["tipo"] = DBNull.Value;
+                Assert.False(f.AreTabelleConversioneValide());
                 Riga("ConvertTab", 9).Delete();
                 Assert.False(f.AreTabelleConversioneValide());
                 Assert.Equal(new[] { "Tabella conversione 3, riga 2:  compilata a metà (i due valori vanno entrambi a zero o entrambi diversi da zero)",
                                      "Tabella conversione 1: righe compilate dopo una riga vuota",
                                      "Tabella conversione 1, riga 3:  Inserire un valore numerico",
+                                     "Tabella conversione 0, Tipo:  Inserire un valore numerico",
                                      "Tabelle di conversione: numero di righe errato, non aggiungere né cancellare righe" }, d.Messaggi);
             }
         }
