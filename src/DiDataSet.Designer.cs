@@ -58,7 +58,7 @@ namespace VallaZo {
 
             this.m_CalibPoint.Clear();
 
-            for (cc_c1 = 0; (cc_c1 < 32); cc_c1++) {
+            for (cc_c1 = 0; (cc_c1 < Globs.g_NCALIB_POINTS); cc_c1++) {
                 cc_row1 = this.m_CalibPoint.NewRow();
                 cc_row1["pix"] = ((Globs.g_Parms.TabCalib.CPunto_pix(cc_c1)));
                 cc_row1["mm"] = ((Globs.g_Parms.TabCalib.CPunto_mm(cc_c1)));
@@ -77,7 +77,7 @@ namespace VallaZo {
 			this.m_ConvertPoint.Clear();
 			this.m_ConvertTab.Clear();
 			
-			for (cc_i_t = 0; cc_i_t < 10; cc_i_t++)
+			for (cc_i_t = 0; cc_i_t < Globs.g_NCONVERT_TABLES; cc_i_t++)
 			{
 				cc_row_t = this.m_ConvertTab.NewRow();
 				cc_row_t["cID"] = cc_i_t;
@@ -87,9 +87,9 @@ namespace VallaZo {
 				this.m_ConvertTab.Rows.Add(cc_row_t);
 			}
 
-			for (cc_i_t = 0; cc_i_t < 10; cc_i_t++)
+			for (cc_i_t = 0; cc_i_t < Globs.g_NCONVERT_TABLES; cc_i_t++)
 			{ 
-				for (cc_i_pt = 0; cc_i_pt < 64; cc_i_pt++)
+				for (cc_i_pt = 0; cc_i_pt < Globs.g_NCONVERT_POINTS; cc_i_pt++)
 				{
 					cc_row_pt = this.m_ConvertPoint.NewRow();
 					cc_row_pt["cID"] = cc_i_t;
@@ -108,7 +108,7 @@ namespace VallaZo {
             int cc_c1;
             global::System.Data.DataRow cc_row1;
             this.m_CalibPoint.Clear();
-            for (cc_c1 = 0; (cc_c1 < 32); cc_c1++) {
+            for (cc_c1 = 0; (cc_c1 < Globs.g_NCALIB_POINTS); cc_c1++) {
                 cc_row1 = this.m_CalibPoint.NewRow();
                 cc_row1["pix"] = ((float)(0));
                 cc_row1["mm"] = ((float)(0));
@@ -122,7 +122,7 @@ namespace VallaZo {
 			this.m_ConvertPoint.Clear();
 			this.m_ConvertTab.Clear();
 			
-			for (cc_i_t = 0; cc_i_t < 10; cc_i_t++)
+			for (cc_i_t = 0; cc_i_t < Globs.g_NCONVERT_TABLES; cc_i_t++)
 			{
 				cc_row_t = this.m_ConvertTab.NewRow();
 				cc_row_t["cID"] = cc_i_t;
@@ -132,9 +132,9 @@ namespace VallaZo {
 				this.m_ConvertTab.Rows.Add(cc_row_t);
 			}
 
-			for (cc_i_t = 0; cc_i_t < 10; cc_i_t++)
+			for (cc_i_t = 0; cc_i_t < Globs.g_NCONVERT_TABLES; cc_i_t++)
 			{ 
-				for (cc_i_pt = 0; cc_i_pt < 64; cc_i_pt++)
+				for (cc_i_pt = 0; cc_i_pt < Globs.g_NCONVERT_POINTS; cc_i_pt++)
 				{
 					cc_row_pt = this.m_ConvertPoint.NewRow();
 					cc_row_pt["cID"] = cc_i_t;

@@ -562,10 +562,10 @@ namespace VallaZo
          int ii;
 
          //Tabella di calibrazione
-         CalibPoint_t[] l_CalibPoint = new CalibPoint_t[32];
+         CalibPoint_t[] l_CalibPoint = new CalibPoint_t[Globs.g_NCALIB_POINTS];
 
          DataView l_dvCalibPoint = m_DiDataSet.Tables[@"CalibPoint"].DefaultView;
-         for (ii = 0; ii < 32; ii++)
+         for (ii = 0; ii < Globs.g_NCALIB_POINTS; ii++)
          {
             l_CalibPoint[ii].mm = (float)(Convert.ToDouble(l_dvCalibPoint[ii][@"mm"]));
             l_CalibPoint[ii].pix = (float)(Convert.ToDouble(l_dvCalibPoint[ii][@"pix"]));
@@ -574,21 +574,21 @@ namespace VallaZo
          CalibTab_t TabCalib = new CalibTab_t(Globs.ValPoints_CalibPoint(l_CalibPoint), l_CalibPoint);
 
          //Tabelle di conversione
-         ConvertTab_t[] TabConvert = new ConvertTab_t[10];
+         ConvertTab_t[] TabConvert = new ConvertTab_t[Globs.g_NCONVERT_TABLES];
 
          DataView l_dvConvertTab = m_DiDataSet.Tables[@"ConvertTab"].DefaultView;
          DataView l_dvConvertPoint = m_DiDataSet.Tables[@"ConvertPoint"].DefaultView;
-         for (int ll = 0; ll < 10; ll++)
+         for (int ll = 0; ll < Globs.g_NCONVERT_TABLES; ll++)
          {
             Int32 l_tipo = (Int32)(l_dvConvertTab[ll][@"tipo"]);
             // Names are fixed to 12 characters and units to 4, to match the device structure.
             char[] l_nome = Globs.StriToc(l_dvConvertTab[ll][@"nome"].ToString(), 12);
             char[] l_unita = Globs.StriToc(l_dvConvertTab[ll][@"unita"].ToString(), 4);
-            ConvertPoint_t[] l_ConvertPoint = new ConvertPoint_t[64];
-            for (ii = 0; ii < 64; ii++)
+            ConvertPoint_t[] l_ConvertPoint = new ConvertPoint_t[Globs.g_NCONVERT_POINTS];
+            for (ii = 0; ii < Globs.g_NCONVERT_POINTS; ii++)
             {
-               l_ConvertPoint[ii].mm_hb = (float)(Convert.ToDouble(l_dvConvertPoint[ll * 64 + ii][@"mm_hb"]));
-               l_ConvertPoint[ii].outVal = (float)(Convert.ToDouble(l_dvConvertPoint[ll * 64 + ii][@"outVal"]));
+               l_ConvertPoint[ii].mm_hb = (float)(Convert.ToDouble(l_dvConvertPoint[ll * Globs.g_NCONVERT_POINTS + ii][@"mm_hb"]));
+               l_ConvertPoint[ii].outVal = (float)(Convert.ToDouble(l_dvConvertPoint[ll * Globs.g_NCONVERT_POINTS + ii][@"outVal"]));
             }
             TabConvert[ll] = new ConvertTab_t(l_tipo, l_nome, l_unita, Globs.ValPoints_ConvertPoint(l_ConvertPoint), l_ConvertPoint);
          }

@@ -69,12 +69,12 @@ namespace VallaZo
             bool ret = true;
             // Exactly 32 rows are read through the DefaultView, so a row added or deleted in the
             // grid is refused. A sort or filter on the view changes which rows are checked.
-            if (m_dv_clp.Count != 32)
+            if (m_dv_clp.Count != Globs.g_NCALIB_POINTS)
             {
                 MessageBox.Show(Globs.g_LocRM.GetString("str_073") + ": " + Globs.g_LocRM.GetString("str_144"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
-            for (int i = 0; i < 32; i++)
+            for (int i = 0; i < Globs.g_NCALIB_POINTS; i++)
             {
                 s1 = m_dv_clp[i]["pix"].ToString();
                 s2 = m_dv_clp[i]["mm"].ToString();

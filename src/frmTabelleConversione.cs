@@ -75,12 +75,12 @@ namespace VallaZo
             bool entratoIn0 = false;    // Variabile di stato che serve per andare all'indietro di un giro (i controlli di questa funzione si basano sulla chiusura o meno della tabella. 
                                         // Se la tabella non è chiusa però lo stesso devo far ricontrollare l'ultima riga
             bool ret=true;
-            if (m_dv_cvt.Count != 10 || m_dv_cvp.Count != 640)
+            if (m_dv_cvt.Count != Globs.g_NCONVERT_TABLES || m_dv_cvp.Count != Globs.g_NCONVERT_TABLES * Globs.g_NCONVERT_POINTS)
             {
                 MessageBox.Show(Globs.g_LocRM.GetString("str_079") + ": " + Globs.g_LocRM.GetString("str_144"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
-			for(int k=0; k<10; k++)
+			for(int k=0; k<Globs.g_NCONVERT_TABLES; k++)
 			{
                 // Resetting for each block lets an empty tail in table k be followed by filled
                 // rows in table k+1.
@@ -90,11 +90,11 @@ namespace VallaZo
                     MessageBox.Show(Globs.g_LocRM.GetString("str_080") + " " + k.ToString() + ", " + Globs.g_LocRM.GetString("str_108") + ":  " + Globs.g_LocRM.GetString("str_054"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
-                for (int i = 0; i < 64; i++)
+                for (int i = 0; i < Globs.g_NCONVERT_POINTS; i++)
                 {
                     // Block k starts at row k*64, so point i=3 of table k=2 is view row 131.
-                    s1 = m_dv_cvp[k * 64 + i]["mm_hb"].ToString();
-                    s2 = m_dv_cvp[k * 64 + i]["outVal"].ToString();
+                    s1 = m_dv_cvp[k * Globs.g_NCONVERT_POINTS + i]["mm_hb"].ToString();
+                    s2 = m_dv_cvp[k * Globs.g_NCONVERT_POINTS + i]["outVal"].ToString();
                     if (!Double.TryParse(s1, out v1) || !Double.TryParse(s2, out v2))
                     {
                         MessageBox.Show(Globs.g_LocRM.GetString("str_080") + " " + k.ToString() + ", " + Globs.g_LocRM.GetString("str_081") + " " + (i + 1).ToString() + ":  " + Globs.g_LocRM.GetString("str_054"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
