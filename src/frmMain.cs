@@ -240,9 +240,8 @@ namespace VallaZo
          bool esito = true;
 
          int l_key_code = (int)(a_Msg.WParam);
-         // 122 is the Windows virtual-key code for F11. F11 alone is still reported as handled
-         // even when the modifiers are missing.
-         if (l_key_code == 122)
+         // F11 alone is still reported as handled even when the modifiers are missing.
+         if (l_key_code == (int)Keys.F11)
          {
 
             if ((ModifierKeys & Keys.Shift) == Keys.Shift & (ModifierKeys & Keys.Control) == Keys.Control)
