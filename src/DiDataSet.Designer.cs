@@ -60,8 +60,8 @@ namespace VallaZo {
 
             for (cc_c1 = 0; (cc_c1 < Globs.g_NCALIB_POINTS); cc_c1++) {
                 cc_row1 = this.m_CalibPoint.NewRow();
-                cc_row1["pix"] = ((Globs.g_Parms.TabCalib.CPunto_pix(cc_c1)));
-                cc_row1["mm"] = ((Globs.g_Parms.TabCalib.CPunto_mm(cc_c1)));
+                cc_row1["pix"] = Globs.g_Parms.TabCalib.CPunto_pix(cc_c1);
+                cc_row1["mm"] = Globs.g_Parms.TabCalib.CPunto_mm(cc_c1);
                 this.m_CalibPoint.Rows.Add(cc_row1);
             }
         }
@@ -110,8 +110,8 @@ namespace VallaZo {
             this.m_CalibPoint.Clear();
             for (cc_c1 = 0; (cc_c1 < Globs.g_NCALIB_POINTS); cc_c1++) {
                 cc_row1 = this.m_CalibPoint.NewRow();
-                cc_row1["pix"] = ((float)(0));
-                cc_row1["mm"] = ((float)(0));
+                cc_row1["pix"] = 0f;
+                cc_row1["mm"] = 0f;
                 this.m_CalibPoint.Rows.Add(cc_row1);
             }
 
@@ -138,8 +138,8 @@ namespace VallaZo {
 				{
 					cc_row_pt = this.m_ConvertPoint.NewRow();
 					cc_row_pt["cID"] = cc_i_t;
-					cc_row_pt["mm_hb"] = (float)(0);
-					cc_row_pt["outVal"] = (float)(0);
+					cc_row_pt["mm_hb"] = 0f;
+					cc_row_pt["outVal"] = 0f;
 					this.m_ConvertPoint.Rows.Add(cc_row_pt);
 				}
 			}

@@ -362,7 +362,7 @@ namespace VallaZo
                         // 1024 / 8 = 128, so every source pixel maps into the 128 x 128 thumbnail.
                         // Several source pixels land on each target pixel, and the last one
                         // written wins.
-                        bm_1x8.SetPixel((int)(i2 / 8), (int)(i1 / 8), col);
+                        bm_1x8.SetPixel(i2 / 8, i1 / 8, col);
                     }
                     px++;
                 }

@@ -163,7 +163,7 @@ namespace VallaZo
             this.lbl_CartellaBackup.Size = new System.Drawing.Size(124, 13);
             this.lbl_CartellaBackup.TabIndex = 22;
             this.lbl_CartellaBackup.Text = "Cartella backup impronte";
-            this.lbl_CartellaBackup.TextAlign = ((System.Drawing.ContentAlignment)((System.Drawing.ContentAlignment.MiddleLeft | System.Drawing.ContentAlignment.MiddleLeft)));
+            this.lbl_CartellaBackup.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 
             this.btnHelp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.btnHelp.Location = new System.Drawing.Point(15, 115);
