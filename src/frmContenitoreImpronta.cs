@@ -69,7 +69,7 @@ namespace VallaZo
             // Both dimensions are derived from the smaller screen side, which keeps the window
             // near square. On a 1920x1080 screen, min is 1080, which gives a width of 980 and a
             // height of 1016.
-            min = Math.Min(mySize.Width, System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Height);
+            min = Math.Min(mySize.Width, mySize.Height);
             this.Width = min - 100;
             this.Height = min - 64;
             // The picture box is fitted to the client area after resizing the form. The designer

@@ -86,7 +86,7 @@ namespace VallaZo
             Size sm = System.Windows.Forms.SystemInformation.PrimaryMonitorSize; // 9/7/2019 (era min e non va)
 
             //Trovo delle dimensioni di base per lo schermo visibile. Se il monitor è in 16:9 mi riduco a 9:16
-            wdisp = Math.Min(sm.Width, System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Height);
+            wdisp = Math.Min(sm.Width, sm.Height);
 
             // The height is capped at 700 and tied to the shorter screen side. For example, a 1920
             // x 1080 screen gives min(1080 - 70, 700) = 700.
@@ -258,7 +258,6 @@ namespace VallaZo
 
         private bool ZoomImpronta(int aIndiceElencoImpronte) // indice-1  in base zero
         {
-            bool ret = true;
             Bitmap bmp = null;
 
             if (aIndiceElencoImpronte < 0)
@@ -290,7 +289,7 @@ namespace VallaZo
                 p_frmContenitoreImpronta.WindowState = FormWindowState.Normal;
                 p_frmContenitoreImpronta.BringToFront();
             }
-            return ret;
+            return true;
         }
 
         private void StampaDatiImpronteSelezionate()

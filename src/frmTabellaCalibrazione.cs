@@ -66,7 +66,6 @@ namespace VallaZo
             // A row is "empty" when either value is 0; once an empty row has been seen, every
             // later row must also be empty, so the filled rows form a prefix of the table.
             bool entratoIn0 = false; // Variabile di stato che serve per andare all'indietro di un giro (i controlli di questa funzione si basano sulla chiusura o meno della tabella. Se la tabella non è chiusa però lo stesso devo far ricontrollare l'ultima riga
-            bool ret = true;
             // Exactly 32 rows are read through the DefaultView, so a row added or deleted in the
             // grid is refused. A sort or filter on the view changes which rows are checked.
             if (m_dv_clp.Count != Globs.g_NCALIB_POINTS)
@@ -90,8 +89,7 @@ namespace VallaZo
                 if (v1 == 0 && v2 != 0 || v1 != 0 && v2 == 0)
                 {
                     MessageBox.Show(Globs.g_LocRM.GetString("str_075") + " " + (i + 1).ToString() + ":  " + Globs.g_LocRM.GetString("str_076"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    ret = false;
-                    return ret;
+                    return false;
                 }
                 if (v1 == 0 || v2 == 0)
                     entratoIn0 = true;
@@ -100,11 +98,10 @@ namespace VallaZo
                 if ((v1 != 0 && v2 != 0) && (entratoIn0))
                 {
                     MessageBox.Show(Globs.g_LocRM.GetString("str_073") + ": " + Globs.g_LocRM.GetString("str_077"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    ret = false;
-                    return ret;
+                    return false;
                 }
             }
-            return ret;
+            return true;
         }
 
         /// <summary>

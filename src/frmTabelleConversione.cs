@@ -74,7 +74,6 @@ namespace VallaZo
             double v2;
             bool entratoIn0 = false;    // Variabile di stato che serve per andare all'indietro di un giro (i controlli di questa funzione si basano sulla chiusura o meno della tabella. 
                                         // Se la tabella non è chiusa però lo stesso devo far ricontrollare l'ultima riga
-            bool ret=true;
             if (m_dv_cvt.Count != Globs.g_NCONVERT_TABLES || m_dv_cvp.Count != Globs.g_NCONVERT_TABLES * Globs.g_NCONVERT_POINTS)
             {
                 MessageBox.Show(Globs.g_LocRM.GetString("str_079") + ": " + Globs.g_LocRM.GetString("str_144"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -105,8 +104,7 @@ namespace VallaZo
                         // The table index k is shown 0-based while the row number is shown
                         // 1-based.
                         MessageBox.Show(Globs.g_LocRM.GetString("str_080") + " " + k.ToString() + ", " + Globs.g_LocRM.GetString("str_081") + " " + (i + 1).ToString() + ":  " + Globs.g_LocRM.GetString("str_076"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        ret= false;
-                        return ret;
+                        return false;
                     }
                     if (v1 == 0 || v2 == 0)
                         entratoIn0 = true;
@@ -114,12 +112,11 @@ namespace VallaZo
                     if ((v1 != 0 && v2 != 0) && (entratoIn0))
                     {
                         MessageBox.Show(Globs.g_LocRM.GetString("str_080") + " " + k.ToString() + ": " + Globs.g_LocRM.GetString("str_077"), "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        ret= false;
-                        return ret;
+                        return false;
                     }
                 }
 			}
-            return ret;
+            return true;
 		}
 
 		/// <summary>
