@@ -530,18 +530,18 @@ namespace VallaZo
 
             // Returns array containing all instances
             myProcesses = Process.GetProcesses();
-            int a, b;
+            int ultimo, istanze;
             // The count includes this process, so a result above 1 means another process with the
             // same name is running.
-            a = myProcesses.GetUpperBound(0);
+            ultimo = myProcesses.GetUpperBound(0);
 
-            b = 0;
-            for (int i = 0; i <= a; i++)
+            istanze = 0;
+            for (int i = 0; i <= ultimo; i++)
             {
                 if (myProcesses[i].ProcessName == a_NomeProcesso)
-                    b++;
+                    istanze++;
             }
-            if (b > 1)
+            if (istanze > 1)
                 return true;
 
             return false;

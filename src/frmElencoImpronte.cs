@@ -367,7 +367,7 @@ namespace VallaZo
                 }
             }
             SolidBrush myBrushBlk = new SolidBrush(Color.Black);
-            SolidBrush myBrushWhitw = new SolidBrush(Color.White);
+            SolidBrush myBrushWhite = new SolidBrush(Color.White);
             Font drawFontBoldSmall = new Font("Courier New", 12, FontStyle.Bold);
             Font drawFont = new Font("Courier New", 10);
 
@@ -378,7 +378,7 @@ namespace VallaZo
             int sx = 138;
             int ddy = 2;
             // White fills x from 128 to 749. Columns 750 to 769 keep the bitmap's initial content.
-            m_Graphics.FillRectangle(myBrushWhitw, 128, 0, 622, 128);
+            m_Graphics.FillRectangle(myBrushWhite, 128, 0, 622, 128);
             ResultsImpronte ri = Globs.g_ElencoImpronte.RisultatiImpronte[a_Impronta - 1];
             m_Graphics.DrawString(ri.Dati1, drawFont, myBrushBlk, new Point(sx, ddy));
             m_Graphics.DrawString(ri.Dati2, drawFont, myBrushBlk, new Point(sx, pas + ddy));
@@ -390,7 +390,7 @@ namespace VallaZo
             m_Graphics.Dispose();
             m_Graphics = null;
             myBrushBlk.Dispose();
-            myBrushWhitw.Dispose();
+            myBrushWhite.Dispose();
             drawFontBoldSmall.Dispose();
             drawFont.Dispose();
             return bm_1x8;
@@ -406,16 +406,16 @@ namespace VallaZo
                 m_Bitmap_Report = new Bitmap(m_lprint, 1024);
             }
             // 770x1024
-            Color ccc;
+            Color col;
             for (int i1 = 127; i1 >= 0; i1--)
             {
                 for (int i2 = 0; i2 < m_lprint; i2++)
                 {
-                    ccc = a_Bitmap.GetPixel(i2, i1);
+                    col = a_Bitmap.GetPixel(i2, i1);
                     // Strip n starts at y = 138 * n (128 rows of image plus a 10-pixel gap). The
                     // seventh strip (n = 6) starts at 828 and ends at 955, inside the 1024-row
                     // report.
-                    m_Bitmap_Report.SetPixel(i2, i1 + 128 * a_iimp + 10 * a_iimp, ccc);
+                    m_Bitmap_Report.SetPixel(i2, i1 + 128 * a_iimp + 10 * a_iimp, col);
                 }
             }
         }

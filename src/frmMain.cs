@@ -93,7 +93,7 @@ namespace VallaZo
          m_frmSettaggiVari = new frmSettaggiVari();
          Globs.g_FrmHelp = new frmHelp();
 
-         this.Closing += new CancelEventHandler(this.frmStart_Closing);
+         this.Closing += new CancelEventHandler(this.frmMain_Closing);
 
          Reset_ControlliUtente();
          toolStripStatusLabelVersion.Text = "Ver." + Assembly.GetExecutingAssembly().GetName().Version;
@@ -1194,7 +1194,7 @@ namespace VallaZo
       /// and cancels the close if the write fails; Cancel, or closing the dialog, keeps the app
       /// open.
       /// </summary>
-      private void frmStart_Closing(object sender, CancelEventArgs e)
+      private void frmMain_Closing(object sender, CancelEventArgs e)
       {
 
          m_frmTabellaCalibrazione.BindaDatiGriglia();
@@ -1245,6 +1245,6 @@ namespace VallaZo
          // Reached only when the close goes ahead. It releases the device handle.
          CppCom.ChiudiHandle();
 
-      }//frmStart_Closing
+      }//frmMain_Closing
    }
 }
