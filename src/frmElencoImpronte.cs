@@ -28,7 +28,6 @@ namespace VallaZo
             // One zoom window is created up front and kept for the life of this form.
             p_frmContenitoreImpronta = new frmContenitoreImpronta();
 
-            this.FormClosing += new FormClosingEventHandler(frmElencoImpronte_Closing);
             AdeguaSizeControlli();
         }
 
